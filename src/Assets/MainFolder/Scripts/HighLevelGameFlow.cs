@@ -1,0 +1,7 @@
+using UnityEngine;
+using Mando;
+
+public class HighLevelGameFlow : MonoBehaviour
+{
+	public const string AnalyticsAdsDisplayInterstitial = "AdsDisplayInterstitial";
+}
