@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainCharacter : MonoBehaviour
+{
+	public bool DebugImmortal;
+}
