@@ -34,5 +34,6 @@ public class MusicTests
 		Assert.Equal(0.8f * 0.4f * 0.75f, Source("InGameMusicLoop").volume, 4);
 		TestScene.Run("OnResume", "wait 2");
 		Assert.Equal(0.8f * 0.75f, Source("InGameMusicLoop").volume, 4);
+		Assert.False(Source("LoadingMusic").isPlaying);
 	}
 }

@@ -343,12 +343,18 @@ public class MusicManager : MonoBehaviour
 
 	public void OnPause()
 	{
-		FadeMusic(_loadingMusic, _loadingMusic.Ratio, _pauseMusicVolumeRatio, _pauseFadeDuration);
+		if (_loadingMusic.Source.isPlaying)
+		{
+			FadeMusic(_loadingMusic, _loadingMusic.Ratio, _pauseMusicVolumeRatio, _pauseFadeDuration);
+		}
 		FadeMusic(_currentMusic, _currentMusic.Ratio, _pauseMusicVolumeRatio, _pauseFadeDuration);
 	}
 	public void OnResume()
 	{
-		FadeMusic(_loadingMusic, _loadingMusic.Ratio, 1f, 2f);
+		if (_loadingMusic.Source.isPlaying)
+		{
+			FadeMusic(_loadingMusic, _loadingMusic.Ratio, 1f, 2f);
+		}
 		FadeMusic(_currentMusic, _currentMusic.Ratio, 1f, 2f);
 	}
 
