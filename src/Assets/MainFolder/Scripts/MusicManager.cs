@@ -94,14 +94,14 @@ public class MusicManager : MonoBehaviour
 		public bool Update(float deltaTime)
 		{
 			_timer += deltaTime;
-			bool keepProcess = _timer >= _duration;
+			bool processOver = _timer >= _duration;
 			float ratio = Mathf.Clamp01(_timer / _duration);
 			_music.Ratio = Mathf.Lerp(_startVolume, _aimedVolume, ratio);
 			if (_music.Ratio == 0)
 			{
 				_music.Source.Stop();
 			}
-			return keepProcess;
+			return processOver;
 		}
 	}
 
