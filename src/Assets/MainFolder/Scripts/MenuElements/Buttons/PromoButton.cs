@@ -39,11 +39,11 @@ public class PromoButton : MenuStageComponent
     {
       _availableShopEntries.Clear();
       _availableShopEntries.AddRange(Shop.Instance.GetShopEntriesWithTag(_shopTag));
-      _availableShopEntries.RemoveAll(item => !item.DependenciesAreSatisfied(false) || (item.NonConsumableAndOwned && !item.HasTag((_shopTag + "EvenIfOwned"))));
+      _availableShopEntries.RemoveAll(item => !item.DependenciesAreSatisfied(false) || (item.NonConsumableAndOwned && !item.HasTag(_shopTag + "EvenIfOwned")));
 
-      foreach (ShopEntry _shopEntry in _availableShopEntries)
+      foreach (ShopEntry shopEntry in _availableShopEntries)
       {
-        if (LiveVariablesSystem.Instance.LiveVariables.IsVariableExist(("Promo." + _shopEntry.Name)) && _promoSpriteShop != null)
+        if (LiveVariablesSystem.Instance.LiveVariables.IsVariableExist("Promo." + shopEntry.Name) && _promoSpriteShop != null)
         {
           NGUITools.SetActive(_promoSpriteShop.gameObject, true);
         }
