@@ -26,7 +26,7 @@ public class DebugConsoleOceanRunCheats : MonoBehaviour
 			UserSettingsSystem.CurrentSave.SetStoredValue(EEnvDict.DEFAULT, "level"+i+"NumberOfPiecesCollected", 4);
 		}
 		//update current level
-		if ((episode) <= InGameStageOceanRun.Instance.TotalNumberOfLevels)
+		if (episode <= InGameStageOceanRun.Instance.TotalNumberOfLevels)
 		{
 			UserSettingsSystem.CurrentSave.SetStoredValue(EEnvDict.DEFAULT, "level"+episode+"NumberOfPiecesCollected", level);
 		}
